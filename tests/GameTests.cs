@@ -117,5 +117,6 @@ public class GameTests
 	{
 		NewGame (3);
 		Assert.Equal ("Health: 4\nDarts: 24", Text (1));
+		Assert.Equal ("", Text (4));
 	}
 }
