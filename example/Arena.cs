@@ -62,7 +62,7 @@ public static class Arena
 		cameras.Plyr3Cam = players [2];
 		cameras.Plyr4Cam = players [3];
 
-		foreach (GameObject o in SceneManager.objects.Where (o => o.activeInHierarchy).ToList ())
+		foreach (GameObject o in Active ())
 			o.SendMessage ("Awake");
 		Step (Frame);
 	}
@@ -75,13 +75,15 @@ public static class Arena
 		return child;
 	}
 
+	static List<GameObject> Active () => SceneManager.objects.Where (o => o.activeInHierarchy).ToList ();
+
 	/// <summary>
 	/// One frame: Start for objects new to play, then Update, for every active object.
 	/// </summary>
 	public static void Step (float seconds)
 	{
 		Time.deltaTime = seconds;
-		List<GameObject> active = SceneManager.objects.Where (o => o.activeInHierarchy).ToList ();
+		List<GameObject> active = Active ();
 		foreach (GameObject o in active)
 			if (started.Add (o))
 				o.SendMessage ("Start");
