@@ -123,9 +123,9 @@ public static class Arena
 	static void Show ()
 	{
 		foreach (GameObject player in players) {
-			Camera camera = player.GetComponentInChildren<Camera> ();
+			Camera camera = player.GetComponentInChildren<Camera> (true);
 			Rect r = camera.rect;
-			string text = player.GetComponentInChildren<CameraGUI> ().healthText.GetComponent<Text> ().text;
+			string text = player.GetComponentInChildren<CameraGUI> (true).healthText.GetComponent<Text> ().text;
 			Console.WriteLine ($"{player.name}: camera {(camera.enabled ? "on" : "off")}, rect ({r.x}, {r.y}, {r.width}, {r.height}), {text.Replace ("\n", ", ")}");
 		}
 		Console.WriteLine ("Darts in play: " + DartCounter.numDartsNow);

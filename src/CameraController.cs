@@ -93,24 +93,24 @@ public class CameraController : MonoBehaviour
 		// The CamNDisabled flag makes this run only once per player, after Health clears the
 		// matching PlyrNEnabled flag.
 		if (!Plyr1Enabled && !Cam1Disabled) {
-			Plyr1Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0, 0, 0);
+			Plyr1Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0, 0, 0);
 			// Stops that player's health and dart text from being updated any further.
-			Plyr1Cam.GetComponentInChildren<CameraGUI> ().drawSelf = false;
+			Plyr1Cam.GetComponentInChildren<CameraGUI> (true).drawSelf = false;
 			Cam1Disabled = true;
 		}
 		if (!Plyr2Enabled && !Cam2Disabled) {
-			Plyr2Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0, 0, 0);
-			Plyr2Cam.GetComponentInChildren<CameraGUI> ().drawSelf = false;
+			Plyr2Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0, 0, 0);
+			Plyr2Cam.GetComponentInChildren<CameraGUI> (true).drawSelf = false;
 			Cam2Disabled = true;
 		}
 		if (!Plyr3Enabled && !Cam3Disabled) {
-			Plyr3Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0, 0, 0);
-			Plyr3Cam.GetComponentInChildren<CameraGUI> ().drawSelf = false;
+			Plyr3Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0, 0, 0);
+			Plyr3Cam.GetComponentInChildren<CameraGUI> (true).drawSelf = false;
 			Cam3Disabled = true;
 		}
 		if (!Plyr4Enabled && !Cam4Disabled) {
-			Plyr4Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0, 0, 0);	
-			Plyr4Cam.GetComponentInChildren<CameraGUI> ().drawSelf = false;
+			Plyr4Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0, 0, 0);	
+			Plyr4Cam.GetComponentInChildren<CameraGUI> (true).drawSelf = false;
 			Cam4Disabled = true;
 		}
 	}
@@ -128,37 +128,37 @@ public class CameraController : MonoBehaviour
 		// counts are stored as given and use the single-player layout.
 		NumPlyrs = numPlayers;
 		if (NumPlyrs == 4) {
-			Plyr1Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0.5f, 0.5f, 0.5f);
-			Plyr2Cam.GetComponentInChildren<Camera> ().rect = new Rect (0.5f, 0.5f, 0.5f, 0.5f);
-			Plyr3Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0, 0.5f, 0.5f);
-			Plyr4Cam.GetComponentInChildren<Camera> ().rect = new Rect (0.5f, 0, 0.5f, 0.5f);
+			Plyr1Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0.5f, 0.5f, 0.5f);
+			Plyr2Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0.5f, 0.5f, 0.5f, 0.5f);
+			Plyr3Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0, 0.5f, 0.5f);
+			Plyr4Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0.5f, 0, 0.5f, 0.5f);
 
 			this.Plyr2Enabled = true;
 			this.Plyr3Enabled = true;
 			this.Plyr4Enabled = true;
 		} else if (NumPlyrs == 3) {
-			Plyr1Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0.5f, 0.5f, 0.5f);
-			Plyr2Cam.GetComponentInChildren<Camera> ().rect = new Rect (0.5f, 0.5f, 0.5f, 0.5f);
-			Plyr3Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0, 0.5f, 0.5f);
-			Plyr4Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0, 0, 0);
+			Plyr1Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0.5f, 0.5f, 0.5f);
+			Plyr2Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0.5f, 0.5f, 0.5f, 0.5f);
+			Plyr3Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0, 0.5f, 0.5f);
+			Plyr4Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0, 0, 0);
 
 			this.Plyr2Enabled = true;
 			this.Plyr3Enabled = true;
 			this.Plyr4Enabled = false;
 		} else if (NumPlyrs == 2) {
-			Plyr1Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0, 0.5f, 1);
-			Plyr2Cam.GetComponentInChildren<Camera> ().rect = new Rect (0.5f, 0, 0.5f, 1);
-			Plyr3Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0, 0, 0);
-			Plyr4Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0, 0, 0);
+			Plyr1Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0, 0.5f, 1);
+			Plyr2Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0.5f, 0, 0.5f, 1);
+			Plyr3Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0, 0, 0);
+			Plyr4Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0, 0, 0);
 
 			this.Plyr2Enabled = true;
 			this.Plyr3Enabled = false;
 			this.Plyr4Enabled = false;
 		} else {
-			Plyr1Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0, 1, 1);
-			Plyr2Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0, 0, 0);
-			Plyr3Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0, 0, 0);
-			Plyr4Cam.GetComponentInChildren<Camera> ().rect = new Rect (0, 0, 0, 0);
+			Plyr1Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0, 1, 1);
+			Plyr2Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0, 0, 0);
+			Plyr3Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0, 0, 0);
+			Plyr4Cam.GetComponentInChildren<Camera> (true).rect = new Rect (0, 0, 0, 0);
 
 			this.Plyr2Enabled = false;
 			this.Plyr3Enabled = false;
@@ -174,11 +174,11 @@ public class CameraController : MonoBehaviour
 	/// </summary>
 	public void DisableCameras ()
 	{
-		Plyr1Cam.GetComponentInChildren<Camera> ().enabled = Plyr1Enabled;
-		Plyr2Cam.GetComponentInChildren<Camera> ().enabled = Plyr2Enabled;
+		Plyr1Cam.GetComponentInChildren<Camera> (true).enabled = Plyr1Enabled;
+		Plyr2Cam.GetComponentInChildren<Camera> (true).enabled = Plyr2Enabled;
 		
-		Plyr3Cam.GetComponentInChildren<Camera> ().enabled = Plyr3Enabled;
-		Plyr4Cam.GetComponentInChildren<Camera> ().enabled = Plyr4Enabled;
+		Plyr3Cam.GetComponentInChildren<Camera> (true).enabled = Plyr3Enabled;
+		Plyr4Cam.GetComponentInChildren<Camera> (true).enabled = Plyr4Enabled;
 	}
 
 }

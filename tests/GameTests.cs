@@ -17,9 +17,9 @@ public class GameTests
 
 	static GameObject Player (int n) => Arena.players [n - 1];
 
-	static string Text (int n) => Player (n).GetComponentInChildren<CameraGUI> ().healthText.GetComponent<Text> ().text;
+	static string Text (int n) => Player (n).GetComponentInChildren<CameraGUI> (true).healthText.GetComponent<Text> ().text;
 
-	static string Layout () => string.Join ("|", Arena.players.Select (p => p.GetComponentInChildren<Camera> ()).Select (c =>
+	static string Layout () => string.Join ("|", Arena.players.Select (p => p.GetComponentInChildren<Camera> (true)).Select (c =>
 		$"{(c.enabled ? "on" : "off")} {c.rect.x} {c.rect.y} {c.rect.width} {c.rect.height}"));
 
 	[Theory]
@@ -110,6 +110,9 @@ public class GameTests
 		Assert.False (Player (2).activeSelf);
 		Assert.Equal ("on 0 0 0.5 1|off 0 0 0 0|off 0 0 0 0|off 0 0 0 0", Layout ());
 		Assert.Equal ("Health: 1\nDarts: 36", Text (2));
+		Arena.Wait (1);
+		Arena.cameras.ChangePlayers (1);
+		Assert.Equal (Single, Layout ());
 	}
 
 	[Fact]

@@ -74,8 +74,13 @@ namespace UnityEngine
 
 		public T[] GetComponents<T> () where T : class => components.OfType<T> ().ToArray ();
 
-		public T GetComponentInChildren<T> () where T : class => GetComponent<T> ()
-			?? transform.children.Select (child => child.gameObject.GetComponentInChildren<T> ()).FirstOrDefault (found => found != null);
+		/// <summary>
+		/// This object's own component, else the first found depth-first among its children that
+		/// are active in the hierarchy, or among all children when includeInactive is true.
+		/// </summary>
+		public T GetComponentInChildren<T> (bool includeInactive = false) where T : class => GetComponent<T> ()
+			?? transform.children.Where (child => includeInactive || child.gameObject.activeInHierarchy)
+				.Select (child => child.gameObject.GetComponentInChildren<T> (includeInactive)).FirstOrDefault (found => found != null);
 
 		public T GetComponentInParent<T> () where T : class => GetComponent<T> () ?? transform.parent?.gameObject.GetComponentInParent<T> ();
 
