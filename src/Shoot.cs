@@ -91,9 +91,10 @@ public class Shoot : MonoBehaviour
 		if (shootEnd != null) {
 			DartCounter.IncreaseDart (dart, 0, 0, 0, speed, shootEnd, this.gameObject);
 		} else {
-			// With no shootEnd set, the dart spawns at this object's position and flies along its
-			// forward direction.
-			DartCounter.IncreaseDart (dart, 0, 0, 0, speed, this.gameObject, this.gameObject);
+			// With no shootEnd set, the dart spawns offset units ahead of this object, so that it
+			// does not start inside the thrower's own collider, and flies along its forward direction.
+			Vector3 ahead = transform.forward * offset;
+			DartCounter.IncreaseDart (dart, ahead.x, ahead.y, ahead.z, speed, this.gameObject, this.gameObject);
 
 		}
 
