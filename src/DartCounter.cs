@@ -17,6 +17,7 @@ public class DartCounter : MonoBehaviour
 	void Start ()
 	{
 		allDarts = new GameObject[TOTAL_DARTS];
+		numDartsNow = 0;
 	}
 
 	//take the prefab, offset it, 

@@ -9,11 +9,7 @@ public class GameTests
 	const string Quarters = "on 0 0.5 0.5 0.5|on 0.5 0.5 0.5 0.5|on 0 0 0.5 0.5|on 0.5 0 0.5 0.5";
 	const string Single = "on 0 0 1 1|off 0 0 0 0|off 0 0 0 0|off 0 0 0 0";
 
-	static void NewGame (int players)
-	{
-		DartCounter.numDartsNow = 0;
-		Arena.Load (players);
-	}
+	static void NewGame (int players) => Arena.Load (players);
 
 	static GameObject Player (int n) => Arena.players [n - 1];
 
@@ -63,6 +59,9 @@ public class GameTests
 		Arena.Wait (1);
 		Arena.Fire (1);
 		Assert.Equal (1, DartCounter.numDartsNow);
+
+		NewGame (3);
+		Assert.Equal (0, DartCounter.numDartsNow);
 	}
 
 	[Theory]
