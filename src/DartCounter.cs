@@ -29,9 +29,6 @@ public class DartCounter : MonoBehaviour
 
 			GameObject newDart;
 
-			Camera cam = GameObject.Find (self.name + "/FirstPersonCharacter").GetComponent<Camera> ();
-			GameObject cam2 = GameObject.Find (self.name + "/FirstPersonCharacter");
-
 			// The spawned dart keeps the prefab's rotation; only its position is offset from
 			// shootEnd.
 			newDart = Instantiate (dartPrefab, new Vector3 (shootEnd.transform.position.x + offsetX,

@@ -57,8 +57,6 @@ namespace UnityEngine
 
 		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
-		string path => transform.parent == null ? name : transform.parent.gameObject.path + "/" + name;
-
 		public void SetActive (bool value) => activeSelf = value;
 
 		public T AddComponent<T> () where T : Component, new() => (T)Add (new T ());
@@ -85,9 +83,9 @@ namespace UnityEngine
 		public T GetComponentInParent<T> () where T : class => GetComponent<T> () ?? transform.parent?.gameObject.GetComponentInParent<T> ();
 
 		/// <summary>
-		/// An active object by its name, or by the end of its path of names ("parent/child").
+		/// An active object by its name.
 		/// </summary>
-		public static GameObject Find (string name) => SceneManager.objects.FirstOrDefault (o => o.activeInHierarchy && ("/" + o.path).EndsWith ("/" + name));
+		public static GameObject Find (string name) => SceneManager.objects.FirstOrDefault (o => o.activeInHierarchy && o.name == name);
 
 		/// <summary>
 		/// Calls the method of that name, public or not, on each of this object's scripts that has one.
