@@ -40,7 +40,7 @@ public static class Arena
 		dart.SetActive (false);
 
 		string[] tags = { "Player", "Player2", "Player3", "Player4" };
-		for (int i = 0; i < 4; i++) {
+		for (int i = 0; i < players.Length; i++) {
 			GameObject player = players [i] = new GameObject ("Player" + (i + 1)) { tag = tags [i] };
 			player.transform.position = new Vector3 (i * 10, 0, 0);
 			player.AddComponent<Health> ();
