@@ -9,8 +9,6 @@ public class GameTests
 	const string Quarters = "on 0 0.5 0.5 0.5|on 0.5 0.5 0.5 0.5|on 0 0 0.5 0.5|on 0.5 0 0.5 0.5";
 	const string Single = "on 0 0 1 1|off 0 0 0 0|off 0 0 0 0|off 0 0 0 0";
 
-	static void NewGame (int players) => Arena.Load (players);
-
 	static GameObject Player (int n) => Arena.players [n - 1];
 
 	static string Text (int n) => Player (n).GetComponentInChildren<CameraGUI> (true).healthText.GetComponent<Text> ().text;
@@ -25,14 +23,14 @@ public class GameTests
 	[InlineData (1, Single)]
 	public void SplitScreenAtStartFollowsPlayerCount (int players, string layout)
 	{
-		NewGame (players);
+		Arena.Load (players);
 		Assert.Equal (layout, Layout ());
 	}
 
 	[Fact]
 	public void ChangingPlayersInPlayRedoesLayoutAndCameras ()
 	{
-		NewGame (2);
+		Arena.Load (2);
 		Arena.cameras.ChangePlayers (5);
 		Assert.Equal (Quarters, Layout ());
 		Arena.cameras.ChangePlayers (0);
@@ -42,7 +40,7 @@ public class GameTests
 	[Fact]
 	public void FireThrowsOneDartAfterCooldownWhileDartsLast ()
 	{
-		NewGame (3);
+		Arena.Load (3);
 		Shoot shoot = Player (1).GetComponent<Shoot> ();
 		Assert.Equal (24, shoot.numberDarts);
 		Arena.Fire (1);
@@ -60,7 +58,7 @@ public class GameTests
 		Arena.Fire (1);
 		Assert.Equal (1, DartCounter.numDartsNow);
 
-		NewGame (3);
+		Arena.Load (3);
 		Assert.Equal (0, DartCounter.numDartsNow);
 	}
 
@@ -70,7 +68,7 @@ public class GameTests
 	[InlineData (2.5f, false, 3)]
 	public void DartHurtsOnlyInFlight (float flight, bool groundFirst, int health)
 	{
-		NewGame (2);
+		Arena.Load (2);
 		Arena.Wait (1);
 		Arena.Fire (1);
 		Arena.Wait (flight);
@@ -83,7 +81,7 @@ public class GameTests
 	[Fact]
 	public void SpentDartIsPickedUpAndTheRestCloseUp ()
 	{
-		NewGame (4);
+		Arena.Load (4);
 		Arena.Wait (1);
 		Arena.Fire (1);
 		Arena.Fire (2);
@@ -100,7 +98,7 @@ public class GameTests
 	[Fact]
 	public void FourthHitDefeatsThePlayer ()
 	{
-		NewGame (2);
+		Arena.Load (2);
 		for (int hit = 1; hit <= 4; hit++) {
 			Arena.Wait (1);
 			Arena.Fire (1);
@@ -117,7 +115,7 @@ public class GameTests
 	[Fact]
 	public void TextShowsHealthAndDarts ()
 	{
-		NewGame (3);
+		Arena.Load (3);
 		Assert.Equal ("Health: 4\nDarts: 24", Text (1));
 		Assert.Equal ("", Text (4));
 	}
